@@ -19,7 +19,7 @@ namespace Update {
                 reRun = args[0].Equals("-reRun");
             }
             path = Directory.GetCurrentDirectory();
-            if (File.Exists(path +"\\update.zip")) {
+            if (File.Exists(Path.Combine(path, "update.zip"))) {
                 Thread t = new Thread(extract);
                 t.Start();
                 Application.EnableVisualStyles();
@@ -33,17 +33,17 @@ namespace Update {
             SevenZipBase.SetLibraryPath(current + "\\7z.dll");
             try {
                 SevenZipExtractor extractor =
-                        new SevenZipExtractor(current + "\\update.zip");
+                        new SevenZipExtractor(Path.Combine(current, "update.zip"));
                 bool done = false;
                 while (!done) {
                     try {
-                        extractor.ExtractArchive(current + "\\");
+                        extractor.ExtractArchive(current);
                         done = true;
                     } catch (System.IO.IOException) {
                         Thread.Sleep(1000);
                     }
                 }
-                File.Delete(current + "\\update.zip");
+                File.Delete(Path.Combine(current, "update.zip"));
                 if (reRun) {
                     ProcessStartInfo startInfo =
                         new ProcessStartInfo("java.exe", "-jar project-jfx.jar" );
