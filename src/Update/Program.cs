@@ -39,7 +39,7 @@ namespace Update {
                     try {
                         extractor.ExtractArchive(current);
                         done = true;
-                    } catch (System.IO.IOException) {
+                    } catch (IOException) {
                         Thread.Sleep(1000);
                     }
                 }
@@ -55,7 +55,7 @@ namespace Update {
                 }
                 Thread.Sleep(1000);
                 Application.Exit();
-            } catch (System.IO.FileNotFoundException) {
+            } catch (FileNotFoundException) {
                 Environment.Exit(Environment.ExitCode);
             }
         }
