@@ -1,5 +1,5 @@
 #!/bin/bash
-# Builds Update.exe, then runs it as a user would in fresh folders: one check a job.
+# Builds Update.exe, then runs it as a user would, each case in a fresh folder.
 cd "$(dirname "$0")/.." && dotnet build -v q --nologo src/Update/Update.csproj >&2 || exit 1
 exe=$PWD/src/Update/bin/Debug/net48/Update.exe; PATH=$PWD/stubs:$PATH; p=0; f=0
 check() { if [ "$2" = 0 ]; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
